@@ -80,6 +80,7 @@ public static class Scenes
         respiroTron.AddComponent<AudioSource>();
 
         OilCan oilCan = Make("oilcan", 2, -3).AddComponent<OilCan>();
+        oilCan.canInteract = true;
         oilCan.oilPool = Make("oilpool", 6, -3);
         oilCan.brokenGear = Make("brokengear", 4, 1);
         oilCan.distanceToGasPool = 1;

@@ -26,6 +26,9 @@ public class DragTarget : Interactable
 
     private void OnMouseDrag()
     {
+        // Dragging only works once interaction is enabled.
+        if (!canInteract) return;
+
         Vector2 mousePos = Input.mousePosition;
 
         float yolo = mainCam.WorldToScreenPoint(t.position).z;

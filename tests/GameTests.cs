@@ -101,6 +101,9 @@ public class GameTests
         Liquid pool = Find<Liquid>("gaspool");
         pool.fireFlag = true;
         Program.Drag(beaker.gameObject, -5, -2);
+        Assert.False(beaker.filledWithWater);
+        beaker.canInteract = true;
+        Program.Drag(beaker.gameObject, -5, -2);
         Assert.True(beaker.filledWithWater);
         Assert.Equal("beakerFull", beaker.GetComponent<SpriteRenderer>().sprite.name);
         Program.Drag(beaker.gameObject, 0, -3);
@@ -197,6 +200,7 @@ public class GameTests
         Program.Open(1);
         Liquid pool = Find<Liquid>("gaspool");
         pool.fireFlag = true;
+        Find<Beaker>("beaker").canInteract = true;
         Program.Drag(GameObject.Find("beaker"), 0, -3);
         Engine.Frame();
         Assert.Equal(3, FiresLit(pool));
