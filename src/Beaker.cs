@@ -52,9 +52,9 @@ public class Beaker : DragTarget
     /// <summary>
     /// True shows sprites[0], false sprites[1], so the array needs at least two entries.
     /// </summary>
-    private void SwitchSprite(bool tf)
+    private void SwitchSprite(bool filled)
     {
-        if(tf)
+        if(filled)
         {
             beakerRenderer.sprite = sprites[0];
         }

@@ -18,8 +18,8 @@ public class DragTarget : Interactable
     {
         Vector2 mousePos = Input.mousePosition;
         // Screen-space depth of the object, so the mouse maps onto the plane it sits in.
-        float yolo = mainCam.WorldToScreenPoint(t.position).z;
-        var mouseWorldSpace = mainCam.ScreenToWorldPoint(new Vector3(mousePos.x, mousePos.y, yolo));
+        float screenZ = mainCam.WorldToScreenPoint(t.position).z;
+        var mouseWorldSpace = mainCam.ScreenToWorldPoint(new Vector3(mousePos.x, mousePos.y, screenZ));
         // Keeps the grab point under the cursor instead of snapping the object's centre to it.
         offset = t.position - mouseWorldSpace;
     }
@@ -31,9 +31,9 @@ public class DragTarget : Interactable
 
         Vector2 mousePos = Input.mousePosition;
 
-        float yolo = mainCam.WorldToScreenPoint(t.position).z;
+        float screenZ = mainCam.WorldToScreenPoint(t.position).z;
 
-        t.position = mainCam.ScreenToWorldPoint(new Vector3(mousePos.x, mousePos.y, yolo)) + offset;
+        t.position = mainCam.ScreenToWorldPoint(new Vector3(mousePos.x, mousePos.y, screenZ)) + offset;
 
     }
 }
