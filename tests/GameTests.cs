@@ -7,7 +7,7 @@ using Xunit;
 // The engine stand-in keeps static state, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job, each on a scene built by the start's builders and driven as the start drives it.
+// One test per thing the player does, on scenes the example builds, driven as the example does.
 public class GameTests
 {
     private static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
@@ -182,7 +182,7 @@ public class GameTests
         Assert.False(level.instructionPanel.activeSelf);
     }
 
-    // The branches the jobs rest on, one case each.
+    // The branches those rest on, one case each.
 
     [Fact]
     public void DragWhileNotEngagedDoesNotMove()
